@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Windows;
 using Prism.Ioc;
 using Prism.Modularity;
@@ -10,6 +11,11 @@ namespace IxdeRix.Greetd.UI
 {
     public class Bootstrapper : PrismBootstrapper
     {
+        protected override void RegisterTypes(IContainerRegistry containerRegistry)
+        {
+            containerRegistry.RegisterInstance<IClient>(new Client(ConfigurationManager.AppSettings["ApiUrl"]));
+        }
+
         protected override IModuleCatalog CreateModuleCatalog()
         {
             // Modules are discovered by scanning assemblies in the working directory, so launching

@@ -1,0 +1,7 @@
+namespace IxdeRix.Greetd.UI.Common
+{
+    public static class RegionNames
+    {
+        public const string MainRegion = nameof(MainRegion);
+    }
+}
