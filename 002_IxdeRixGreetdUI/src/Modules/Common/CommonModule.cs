@@ -1,5 +1,7 @@
 using Prism.Ioc;
 using Prism.Modularity;
+using IxdeRix.Greetd.UI.Modules.Common.ViewModels;
+using IxdeRix.Greetd.UI.Modules.Common.Views;
 
 namespace IxdeRix.Greetd.UI.Modules.Common
 {
@@ -7,6 +9,7 @@ namespace IxdeRix.Greetd.UI.Modules.Common
     {
         public void RegisterTypes(IContainerRegistry containerRegistry)
         {
+            containerRegistry.RegisterForNavigation<SimpleMessageView, SimpleMessageViewModel>();
         }
 
         public void OnInitialized(IContainerProvider containerProvider)
