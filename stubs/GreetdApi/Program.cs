@@ -15,7 +15,7 @@ app.MapPost("/api/signin", (SignIn signIn) =>
     var member = members.FirstOrDefault(member => (Guid)member["id"] == signIn.MemberId);
     if (member == null)
         return Results.NotFound();
-    Console.WriteLine($"{Name(member)} signed {(signIn.IsSignIn ? "in" : "out")}, photo {signIn.Photo.Length} bytes");
+    Console.WriteLine($"{Name(member)} signed {(signIn.IsSignIn ? "in" : "out")}, photo {signIn.Photo?.Length ?? 0} bytes");
     return Results.Ok();
 });
 app.Run();

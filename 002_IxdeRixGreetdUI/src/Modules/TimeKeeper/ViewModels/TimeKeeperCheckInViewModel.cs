@@ -189,28 +189,44 @@ namespace IxdeRix.Greetd.UI.Modules.TimeKeeper.ViewModels
 
         private async void SignIn()
         {
-            // The photo is the latest preview frame; the true flag marks a sign-in.
-            await _apiService.SignInAsync(new SignIn(Contact.Id, GetPhotoResized(), true));
-            // The camera is stopped only after the upload succeeds; if it throws, the message and
-            // navigation do not happen.
-            _cameraDevice.Stop();
-            _regionManager.ShowSimpleMessage(RegionNames.MainRegion, "Thank You, You are now signed in.", "HomeView");
+            try
+            {
+                // The photo is the latest preview frame; the true flag marks a sign-in.
+                await _apiService.SignInAsync(new SignIn(Contact.Id, GetPhotoResized(), true));
+                // The camera is stopped only after the upload succeeds; if it throws, the error is
+                // logged and the page stays for another try.
+                _cameraDevice?.Stop();
+                _regionManager.ShowSimpleMessage(RegionNames.MainRegion, "Thank You, You are now signed in.", "HomeView");
+            }
+            catch (Exception e)
+            {
+                Logger.Error(e, $"Sign in failed.");
+            }
         }
 
         private async void SignOut()
         {
-            // Same call as sign-in with the flag false marking a sign-out.
-            await _apiService.SignInAsync(new SignIn(Contact.Id, GetPhotoResized(), false));
-            _cameraDevice.Stop();
-            _regionManager.ShowSimpleMessage(RegionNames.MainRegion, "Thank You, You are now signed out.", "HomeView");
+            try
+            {
+                // Same call as sign-in with the flag false marking a sign-out.
+                await _apiService.SignInAsync(new SignIn(Contact.Id, GetPhotoResized(), false));
+                _cameraDevice?.Stop();
+                _regionManager.ShowSimpleMessage(RegionNames.MainRegion, "Thank You, You are now signed out.", "HomeView");
+            }
+            catch (Exception e)
+            {
+                Logger.Error(e, $"Sign out failed.");
+            }
         }
 
         /// <summary>
         /// Scales any frame to exactly 640 x 480; for example 1280 x 720 gives scales 0.5 and
-        /// 0.667, so aspect ratio is not kept.
+        /// 0.667, so aspect ratio is not kept. With no frame yet, or no camera, there is no photo.
         /// </summary>
         private byte[] GetPhotoResized()
         {
+            if (CameraFrame == null) return null;
+
             var transform = new ScaleTransform
             {
                 ScaleX = 640D / (CameraFrame.PixelWidth),

@@ -49,8 +49,8 @@ namespace IxdeRix.Greetd.UI.Modules.TimeKeeper.ViewModels
             set
             {
                 SetProperty(ref _searchValue, value);
-                // Each change starts a search; replies may arrive out of order, and the last one
-                // to finish wins.
+                // Each change starts a search; a reply that arrives after the value changed again is
+                // dropped.
                 Search(value);
             }
         }
@@ -67,6 +67,7 @@ namespace IxdeRix.Greetd.UI.Modules.TimeKeeper.ViewModels
                 if (!string.IsNullOrWhiteSpace(value) && value.Length >= 2)
                 {
                     var contacResult = await _apiService.SearchMembersAsync(value);
+                    if (value != _searchValue) return;
                     Matches = new ObservableCollection<MemberViewModel>(contacResult.Select(t => new MemberViewModel(t)));
                 }
                 else
