@@ -144,7 +144,7 @@ namespace IxdeRix.Greetd.UI.Modules.TimeKeeper.ViewModels
             }
             catch (Exception e)
             {
-                Logger.Error(e, $"Camera connection failed.");
+                Logger.Error(e, "Camera connection failed.");
             }
         }
 
@@ -183,7 +183,7 @@ namespace IxdeRix.Greetd.UI.Modules.TimeKeeper.ViewModels
             }
             catch (Exception err)
             {
-                Logger.Error(err, $"Unable to access camera.");
+                Logger.Error(err, "Unable to access camera.");
             }
         }
 
@@ -200,7 +200,7 @@ namespace IxdeRix.Greetd.UI.Modules.TimeKeeper.ViewModels
             }
             catch (Exception e)
             {
-                Logger.Error(e, $"Sign in failed.");
+                Logger.Error(e, "Sign in failed.");
             }
         }
 
@@ -215,7 +215,7 @@ namespace IxdeRix.Greetd.UI.Modules.TimeKeeper.ViewModels
             }
             catch (Exception e)
             {
-                Logger.Error(e, $"Sign out failed.");
+                Logger.Error(e, "Sign out failed.");
             }
         }
 
@@ -229,7 +229,7 @@ namespace IxdeRix.Greetd.UI.Modules.TimeKeeper.ViewModels
 
             var transform = new ScaleTransform
             {
-                ScaleX = 640D / (CameraFrame.PixelWidth),
+                ScaleX = 640D / CameraFrame.PixelWidth,
                 ScaleY = 480D / CameraFrame.PixelHeight
             };
 

@@ -77,7 +77,7 @@ namespace IxdeRix.Greetd.UI.Modules.TimeKeeper.ViewModels
             }
             catch (Exception e)
             {
-                Logger.Error(e, $"Error occoured during search on the time keeper page.");
+                Logger.Error(e, "Error occoured during search on the time keeper page.");
             }
         }
 
