@@ -32,7 +32,7 @@ namespace IxdeRix.Greetd.UI.Modules.Menu.ViewModels
 
         public string Icon => Helpers.UnicodeToChar(Item.Icon);
 
-        public MenuItemContactGroupViewModel(MenuItem menuContact) : base(menuContact)
+        public MenuItemContactGroupViewModel(MenuItem menuItem) : base(menuItem)
         {
         }
     }

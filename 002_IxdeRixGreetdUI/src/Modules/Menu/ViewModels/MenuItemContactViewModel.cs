@@ -30,8 +30,8 @@ namespace IxdeRix.Greetd.UI.Modules.Menu.ViewModels
         /// </summary>
         public string Photo => Item.Contact?.Photo?.Url;
 
-        public MenuItemContactViewModel(MenuItem menuContact) 
-            : base(menuContact)
+        public MenuItemContactViewModel(MenuItem menuItem)
+            : base(menuItem)
         {
         }
     }

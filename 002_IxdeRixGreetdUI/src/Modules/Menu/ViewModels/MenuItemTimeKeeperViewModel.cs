@@ -15,7 +15,9 @@ namespace IxdeRix.Greetd.UI.Modules.Menu.ViewModels
 
         public string Title => Item.Text;
 
-        public string SubTitle => string.Empty;public string ForegroundColor => "#FFFFFF";
+        public string SubTitle => string.Empty;
+
+        public string ForegroundColor => "#FFFFFF";
 
         /// <summary>
         /// The tile colour comes from the menu configuration, and the hover colour is derived from
@@ -30,8 +32,8 @@ namespace IxdeRix.Greetd.UI.Modules.Menu.ViewModels
         /// </summary>
         public string Icon => Helpers.UnicodeToChar(Item.Icon);
 
-        public MenuItemTimeKeeperViewModel(MenuItem menuConfig) 
-            : base(menuConfig)
+        public MenuItemTimeKeeperViewModel(MenuItem menuItem)
+            : base(menuItem)
         {
         }
     }

@@ -66,9 +66,9 @@ namespace IxdeRix.Greetd.UI.Modules.TimeKeeper.ViewModels
                 // the results.
                 if (!string.IsNullOrWhiteSpace(value) && value.Length >= 2)
                 {
-                    var contacResult = await _apiService.SearchMembersAsync(value);
+                    var contacts = await _apiService.SearchMembersAsync(value);
                     if (value != _searchValue) return;
-                    Matches = new ObservableCollection<MemberViewModel>(contacResult.Select(t => new MemberViewModel(t)));
+                    Matches = new ObservableCollection<MemberViewModel>(contacts.Select(t => new MemberViewModel(t)));
                 }
                 else
                 {
